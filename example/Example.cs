@@ -57,7 +57,7 @@ public class Example
         if (words[0] == "axis") { Input.horizontal = float.Parse(words[1]); }
         else if (words[0] == "wait") { frames = System.Math.Round(float.Parse(words[1]) * 60); }
         else if (words[0] is "hit" or "enter" && words.Length == 3
-            && GameObject.scene.Find(o => o.tag == words[1]) is GameObject a && GameObject.scene.Find(o => o.tag == words[2]) is GameObject b)
+            && GameObject.scene.Find(o => o.CompareTag(words[1])) is GameObject a && GameObject.scene.Find(o => o.CompareTag(words[2])) is GameObject b)
         {
             var hit = words[0] == "hit";
             foreach (var (self, other) in new[] { (a, b), (b, a) })
