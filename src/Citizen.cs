@@ -21,18 +21,19 @@ public class Citizen : MonoBehaviour
     void Update()
     {
         anim.SetBool("Dead", isDead);
+        if (isDead)
+        {
+            time -= Time.deltaTime;
+            if (time <= 0) { Application.LoadLevel(Application.loadedLevel); }
+        }
     }
     [System.Obsolete]
     public void OnCollisionEnter2D(Collision2D other)
     {
-        if (other.gameObject.CompareTag("Player") || other.gameObject.CompareTag("Kill"))
+        if (!isDead && (other.gameObject.CompareTag("Player") || other.gameObject.CompareTag("Kill")))
         {
             isDead = true;
             Lives.CurrentLives = Lives.CurrentLives - 1;
-            // Subtracts total real seconds since startup from a starting 1, so a hit at 0.4 s
-            // leaves 0.6 and no reload; a later hit at 2 s drops it below 0 and reloads.
-            time -= Time.realtimeSinceStartup;
-            if (time <= 0) { Application.LoadLevel(Application.loadedLevel); }
         }
         if (other.gameObject.CompareTag("Trampoline"))
         {

@@ -52,7 +52,8 @@ public class GameTests
     {
         Run("wait 5.1");
         var citizen = Example.All<Citizen>()[0];
-        Assert.Contains("icons=1000", Run("hit Citizen Kill", "wait 0.1"));
+        Assert.Contains("dead=True icons=0000", Run("hit Citizen Kill", "wait 0.9"));
+        Assert.Contains("icons=1000", Run("wait 0.1"));
         Assert.True(citizen.isDead);
     }
 
@@ -60,7 +61,7 @@ public class GameTests
     public void Rescue()
     {
         Assert.Contains("Score: 1", Run("wait 5.1", "enter Citizen Goal"));
-        Assert.Contains("icons=1000 Score: 1", Run("wait 7", "hit Citizen Kill", "wait 0.1"));
+        Assert.Contains("icons=1000 Score: 1", Run("wait 7", "hit Citizen Kill", "wait 1"));
     }
 
     [Fact]
