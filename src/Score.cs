@@ -9,13 +9,13 @@ public class Score : MonoBehaviour
     public static int points;
     public Font font;
 
-    private Text s;
+    private Text scoreText;
     void Awake()
     {
-        s = GetComponent<Text>();
+        scoreText = GetComponent<Text>();
     }
     void Update()
     {
-        s.text = "Score: " + points.ToString();
+        scoreText.text = "Score: " + points.ToString();
     }
 }
