@@ -16,6 +16,6 @@ public class Score : MonoBehaviour
     }
     void Update()
     {
-        scoreText.text = "Score: " + points.ToString();
+        scoreText.text = "Score: " + points;
     }
 }
