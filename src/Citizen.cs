@@ -18,6 +18,7 @@ public class Citizen : MonoBehaviour
         anim = gameObject.GetComponent<Animator>();
     }
 
+    [System.Obsolete]
     void Update()
     {
         anim.SetBool("Dead", isDead);
@@ -27,7 +28,6 @@ public class Citizen : MonoBehaviour
             if (time <= 0) { Application.LoadLevel(Application.loadedLevel); }
         }
     }
-    [System.Obsolete]
     public void OnCollisionEnter2D(Collision2D other)
     {
         if (!isDead && (other.gameObject.CompareTag("Player") || other.gameObject.CompareTag("Kill")))
